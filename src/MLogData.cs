@@ -4,6 +4,28 @@ using UnityEngine;
 
 namespace MAssist
 {
+    [Serializable]
+    public class MLogData
+    {
+        public string category;
+        public string message;
+        public MLogLevel level;
+        public List<MLogStackData> stackDataList = new List<MLogStackData>();
+    }
+
+    public enum MLogLevel
+    {
+        INFO,
+        ERROR,
+    }
+
+    [Serializable]
+    public class MLogStackData
+    {
+        public string fullMethodName;
+        public string filePath;
+    }
+
     /// <summary>
     /// 카테고리 데이터
     /// </summary>

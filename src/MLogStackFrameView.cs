@@ -92,10 +92,9 @@ namespace MAssist
                 }
                 else if (Event.current.type == EventType.MouseDrag)
                 {
-                    // The x and y signs differ, so horizontal and vertical drags scroll in
-                    // opposite senses.
+                    // The view follows the pointer on both axes.
                     _stackFrameScrollViewPosition.x -= Event.current.delta.x;
-                    _stackFrameScrollViewPosition.y += Event.current.delta.y;
+                    _stackFrameScrollViewPosition.y -= Event.current.delta.y;
 
                     if (_stackFrameScrollViewPosition.x < 0)
                     {
