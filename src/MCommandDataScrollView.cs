@@ -96,7 +96,14 @@ namespace MAssist
             _instanceType = instance.GetType();
             // Looks up private and static methods too; a missing or ambiguous name leaves this
             // null and shows the warning box instead of the button.
-            _methodInfo = _instanceType.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            try
+            {
+                _methodInfo = _instanceType.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            }
+            catch (AmbiguousMatchException)
+            {
+                // nothing to do;
+            }
         }
 
         public void OnGUI()

@@ -137,6 +137,7 @@ namespace MAssist.Tests
             List<int> target = new List<int> { 1 };
             MAssistMain.instance.viewer.commandScrollView.itemList.Add(new MCommandItem("Clear", target));
             MAssistMain.instance.viewer.commandScrollView.itemList.Add(new MCommandItem("Missing", target));
+            MAssistMain.instance.viewer.commandScrollView.itemList.Add(new MCommandItem("Sort", target));
             Frame(onGUI);
 
             Press(onGUI, "Button Invoke");
@@ -144,6 +145,7 @@ namespace MAssist.Tests
             List<string> drawn = Frame(onGUI);
             Assert.Single(drawn.FindAll(o => o == "Button Invoke"));
             Assert.Equal("Box Not Found", drawn[drawn.IndexOf("Label Missing") + 1]);
+            Assert.Equal("Box Not Found", drawn[drawn.IndexOf("Label Sort") + 1]);
         }
 
         [Fact]
