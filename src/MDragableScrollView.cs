@@ -48,7 +48,6 @@ namespace MAssist
                 // The view follows the pointer and stops at 0.
                 _logScrollViewPosition.x = Mathf.Max(0, _logScrollViewPosition.x - Event.current.delta.x);
                 _logScrollViewPosition.y = Mathf.Max(0, _logScrollViewPosition.y - Event.current.delta.y);
-                SetScrollViewPosition();
             }
         }
     }
