@@ -30,7 +30,6 @@ namespace MAssist
             // edits it directly.
             _stackFrameScrollViewPosition = GUILayout.BeginScrollView(_stackFrameScrollViewPosition, "Box", GUILayout.ExpandHeight(true));
 
-            int cnt = 0;
             for (int i = 0; i < selectedLogData.stackDataList.Count; i ++)
             {
                 MLogStackData log = selectedLogData.stackDataList[i];
@@ -38,7 +37,7 @@ namespace MAssist
                 GUILayout.BeginHorizontal();
                 // Each frame is indented 15 pixels more than the one before, so frame 3 starts 45
                 // pixels in.
-                GUILayout.Space(cnt * 15);
+                GUILayout.Space(i * 15);
 
                 // The first frame in the list gets the green box, all the rest get light gray.
                 if (i == 0)
@@ -52,7 +51,7 @@ namespace MAssist
 
                 GUILayout.BeginVertical(MAssistSkinManager.StackFrameBoxStyle, GUILayout.Height(38));
                 GUILayout.BeginHorizontal();
-                if (cnt > 0)
+                if (i > 0)
                 {
                     GUILayout.Label(MAssistSkinManager.extendArrowClose, GUILayout.Width(12));
                 }
@@ -64,8 +63,6 @@ namespace MAssist
                 GUILayout.EndHorizontal();
                 GUILayout.EndVertical();
                 GUILayout.EndHorizontal();
-
-                cnt++;
             }
 
             GUILayout.EndScrollView();
